@@ -4,6 +4,7 @@ using GTA.Native;
 using System.Windows.Forms;
 
 public partial class ElectroandShockrmod_script_switching : Script {
+    private bool toogle = false; // the mod is off when the script loads
     public ElectroandShockrmod_script_switching() {
         this.KeyDown += new GTA.KeyEventHandler(keyDown);
         this.KeyUp += new GTA.KeyEventHandler(keyUp);
