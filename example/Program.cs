@@ -1,5 +1,5 @@
 // Does the game's part: places the scene given on the command line, creates the mod's script and
-// presses the keys read from standard input (one a line, e.g. Alt, D1, D2).
+// presses the keys read from standard input (one a line, e.g. Menu for Alt, D1, D2).
 // Scene: "ped D" and "vehicle D" place one at distance D from the player; "water" and
 // "invehicle" put the player in water or in a vehicle.
 using System;

@@ -14,7 +14,7 @@ public partial class ElectroandShockrmod_script_switching : Script {
         GTA.Game.Console.Print("Press 1 to use simple shock attaks");
     }
     public void keyDown(object sender, GTA.KeyEventArgs e) {
-        if (e.Key == Keys.Alt) {
+        if (e.Key == Keys.Menu) { // the Alt key; Keys.Alt is only its modifier flag
             if (toogle) {
                 toogle = false;
                 GTA.Game.DisplayText("Mod Disabled");
@@ -59,7 +59,7 @@ public partial class ElectroandShockrmod_script_switching : Script {
                         string asn = "Forward_Electro"; // Set for the animation name
                         ast = new AnimationSet("electro"); // Set for the animation set
                         Function.Call("TRIGGER_PTFX_ON_PED_BONE", "break_electrical_fire_sm", Player.Character, 0f, 1f, 0f, 0f, 0f, 0f, 1205, 2.0f); // Smoke effect
-                        Function.Call("TRIGGER_PTFX_ON_PED_BONE", "col_electrical_arcexp_glow", eT1); // Spark effect
+                        Function.Call("TRIGGER_PTFX_ON_VEH", "col_electrical_arcexp_glow", eT1, 0f, 0f, 0f, 0f, 0f, 0f, 1.0f); // Spark effect
                         // Ragdoll must be allowed or ApplyForce will not throw the ped upward.
                         Target1.PreventRagdoll = false;
                         Target2.PreventRagdoll = false;

@@ -37,11 +37,11 @@ public class ModTests {
 
     [Fact]
     public void AltTurnsTheModOnAndOff() {
-        string on = Press(Keys.Alt);
+        string on = Press(Keys.Menu);
         Assert.Contains("Mod Enabled", on);
         Assert.Contains("weapon selected: None", on);
         Assert.True(script.Player.Character.BlockWeaponSwitching);
-        Assert.Contains("Mod Disabled", Press(Keys.Alt));
+        Assert.Contains("Mod Disabled", Press(Keys.Menu));
         Assert.False(script.Player.Character.BlockWeaponSwitching);
     }
 
@@ -59,7 +59,7 @@ public class ModTests {
     [Fact]
     public void KeyOneDoesNothingInWaterOrInAVehicle() {
         PlacePed(5f);
-        Press(Keys.Alt);
+        Press(Keys.Menu);
         script.Player.Character.isInWater = true;
         Assert.Equal("[screen] The mod will not work when Player is in water", Press(Keys.D1).Trim());
         script.Player.Character.isInWater = false;
@@ -72,9 +72,9 @@ public class ModTests {
     public void KeyOneShocksAPedNearAVehicle() {
         Ped ped = PlacePed(5f);
         World.Vehicles.Add(new Vehicle { Position = new Vector3(12f, 0f, 0f) });
-        string shown = Press(Keys.Alt, Keys.D1);
+        string shown = Press(Keys.Menu, Keys.D1);
         Assert.Contains("force (0, 0, 15) on ped at (5, 0, 0)", shown);
-        Assert.Contains("col_electrical_arcexp_glow, vehicle at (12, 0, 0)", shown);
+        Assert.Contains("TRIGGER_PTFX_ON_VEH(col_electrical_arcexp_glow, vehicle at (12, 0, 0), 0, 0, 0, 0, 0, 0, 1)", shown);
         Assert.Contains("animation played: electro Forward_Electro", shown);
         Assert.Equal(10, ped.Health);
     }
@@ -82,7 +82,7 @@ public class ModTests {
     [Fact]
     public void KeyOneGivesALonePedTheMilderHit() {
         Ped ped = PlacePed(15f);
-        string shown = Press(Keys.Alt, Keys.D1);
+        string shown = Press(Keys.Menu, Keys.D1);
         Assert.Contains("force (0, 0, 20) on ped at (15, 0, 0)", shown);
         Assert.Contains("animation played: electro Forward_Electro", shown);
         Assert.Equal(80, ped.Health);
@@ -90,7 +90,7 @@ public class ModTests {
 
     [Fact]
     public void KeyOneWithNothingNearOnlySmokesAndAnimates() {
-        string shown = Press(Keys.Alt, Keys.D1);
+        string shown = Press(Keys.Menu, Keys.D1);
         Assert.Contains("break_electrical_fire_sm, player at (0, 0, 0)", shown);
         Assert.Contains("animation played: electro Forward_Electro", shown);
         Assert.DoesNotContain("force", shown);
@@ -98,6 +98,6 @@ public class ModTests {
 
     [Fact]
     public void KeyTwoPlaysTheTeleportAnimation() {
-        Assert.Contains("animation played: electro AirTelePort_Electro", Press(Keys.Alt, Keys.D2));
+        Assert.Contains("animation played: electro AirTelePort_Electro", Press(Keys.Menu, Keys.D2));
     }
 }
