@@ -55,9 +55,8 @@ public partial class ElectroandShockrmod_script_switching : Script {
                     // falls through to the Target2-only branch, so a lone ped near no vehicle gets
                     // the milder hit.
                     if (Exists(Target1) && Exists(Target2) && Exists(eT1) && Exists(eT2)) { // If there are Ped's and Vehicles Nearby, this part activats
-                        AnimationSet ast = null; // Set for the animation set
                         string asn = "Forward_Electro"; // Set for the animation name
-                        ast = new AnimationSet("electro"); // Set for the animation set
+                        AnimationSet ast = new AnimationSet("electro"); // Set for the animation set
                         Function.Call("TRIGGER_PTFX_ON_PED_BONE", "break_electrical_fire_sm", Player.Character, 0f, 1f, 0f, 0f, 0f, 0f, 1205, 2.0f); // Smoke effect
                         Function.Call("TRIGGER_PTFX_ON_VEH", "col_electrical_arcexp_glow", eT1, 0f, 0f, 0f, 0f, 0f, 0f, 1.0f); // Spark effect
                         // Ragdoll must be allowed or ApplyForce will not throw the ped upward.
@@ -80,15 +79,13 @@ public partial class ElectroandShockrmod_script_switching : Script {
                         Target2.ApplyForce(new Vector3(0f, 0f, 20f)); // Makes the Pedestrian Fly
                         // Unlike the first branch, this is relative: a ped at 50 drops to 30.
                         Target2.Health -= 20; // Reduces Peds Health
-                        AnimationSet ast = null; // Set for the animation set
                         string asn = "Forward_Electro"; // Set for the animation name
-                        ast = new AnimationSet("electro"); // Set for the animation set
+                        AnimationSet ast = new AnimationSet("electro"); // Set for the animation set
                         Player.Character.Animation.Play(ast, asn, 5f); // Plays your choosen Animation
                     } else { // If there aren't, this part activates
                         Function.Call("TRIGGER_PTFX_ON_PED_BONE", "break_electrical_fire_sm", Player.Character, 0f, 1f, 0f, 0f, 0f, 0f, 1205, 2.0f); // Smoke effect
-                        AnimationSet ast = null; // Set for the animation set
                         string asn = "Forward_Electro"; // Set for the animation name
-                        ast = new AnimationSet("electro"); // Set for the animation set
+                        AnimationSet ast = new AnimationSet("electro"); // Set for the animation set
                         Player.Character.Animation.Play(ast, asn, 5f); // Plays your choosen Animation
                     }
                 }
@@ -99,9 +96,8 @@ public partial class ElectroandShockrmod_script_switching : Script {
         }
         if (e.Key == Keys.D2) {
             if (toogle) {
-                AnimationSet ast = null; // Set for the animation set
                 string asn = "AirTelePort_Electro"; // Set for the animation name
-                ast = new AnimationSet("electro"); // Set for the animation set
+                AnimationSet ast = new AnimationSet("electro"); // Set for the animation set
                 Player.Character.Animation.Play(ast, asn, 5f); // Plays your choosen Animation
             }
             else {
